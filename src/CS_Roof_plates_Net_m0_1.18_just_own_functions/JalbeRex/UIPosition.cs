@@ -1,0 +1,269 @@
+using Microsoft.Win32;
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace pelnovel
+{
+    /// <summary>
+    /// <para>Stores the dialog position and screen in the registry when the dialog is deactivated or closed.</para>
+    /// <para>Restores the stored position when the dialog is loaded, also with multiple screens.</para>
+    /// </summary>
+    public class UIPosition
+    {
+        private const string m_KeyName = @"SOFTWARE\Tekla\CS_APP";
+
+        Enum m_OldStartupWindowState;
+        Form m_TadContent;
+        Point m_OldStartupPoint;
+        string m_dialogName;
+
+        Point m_OldEndPoint;
+        Enum m_EndupWindowState;
+
+
+        public UIPosition(Form dialog, bool enambleFixedSize = true)
+            : this()
+        {
+            m_TadContent = dialog;
+            this.GetOnlyOriginalDialogName();
+
+            this.m_TadContent.FormClosed += new FormClosedEventHandler(m_TadContent_FormClosed);
+            this.m_TadContent.Load += new EventHandler(this.m_TadContent_Load);
+            this.m_TadContent.Deactivate += new EventHandler(this.m_TadContent_Deactivate);
+            this.m_TadContent.LocationChanged += new EventHandler(this.m_TadContent_LocationChanged);
+            if (enambleFixedSize)
+            {
+                // Dialog can not be resized.
+                this.SetFormFixedSize();
+            }
+        }
+
+        private UIPosition()
+        {
+            m_dialogName = string.Empty;
+            m_TadContent = null;
+            m_OldStartupPoint = new Point();
+            m_OldEndPoint = new Point();
+        }
+
+        private void m_TadContent_Deactivate(Object sender, EventArgs e)
+        {
+            this.StoreDialogPositionAndWindowState();
+        }
+
+        private void m_TadContent_FormClosed(Object sender, FormClosedEventArgs e)
+        {
+            this.StoreDialogPositionAndWindowState();
+        }
+
+        private void GetOnlyOriginalDialogName()
+        {
+            if (m_TadContent != null)
+            {
+                string originalDialogLongName = m_TadContent.TopLevelControl.ToString();
+                this.m_dialogName = originalDialogLongName.Split(',')[0]; //Find original dialog name (left from ',')
+            }
+        }//GetOnlyOriginalDialogName
+
+
+        private void m_TadContent_LocationChanged(Object sender, EventArgs e)
+        {
+            m_OldEndPoint = m_OldStartupPoint;
+            m_EndupWindowState = m_OldStartupWindowState;
+            if (m_TadContent != null)
+            {
+                m_OldStartupPoint = m_TadContent.Location;
+                m_OldStartupWindowState = (Enum)m_TadContent.FindForm().WindowState;
+            }
+        }
+
+        private void m_TadContent_Load(Object sender, EventArgs e)
+        {
+            this.LoadDialogPositionAndWindowState();
+            if (m_TadContent != null)
+            {
+                m_EndupWindowState = (Enum)m_TadContent.FindForm().WindowState;
+                m_OldStartupWindowState = (Enum)m_TadContent.FindForm().WindowState;
+            }
+        }
+
+        private bool LoadPositionFromRegistry(string Name, ref Point pos, ref string deviceName)
+        {
+            bool output = false;
+
+            try
+            {
+                RegistryKey key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Tekla\CS_APP\" + Name);
+                if (key == null)
+                    return false;
+
+                pos.X = (int)key.GetValue(StringResources.Lookup(12832));
+                pos.Y = (int)key.GetValue(StringResources.Lookup(14148));
+                deviceName = (string)key.GetValue("DeviceName");
+                if (deviceName == null)
+                    return false;
+
+                output = true;
+            }
+            catch (Exception)
+            {
+                output = false;
+            }
+
+            return output;
+        }
+
+        private void StoreDialogPositionAndWindowState()
+        {
+            bool bCopy = false;
+            if (m_TadContent != null && m_TadContent.WindowState == FormWindowState.Minimized)
+            {
+                if (m_OldEndPoint.IsEmpty || Equals(m_EndupWindowState, FormWindowState.Minimized)) return;
+
+                bCopy = true;
+            }
+
+            Screen myScreen = Screen.PrimaryScreen;
+
+            if (m_TadContent != null)
+            {
+                Rectangle rect = Screen.GetWorkingArea(m_TadContent);
+
+                myScreen = Screen.FromControl(m_TadContent);
+            }
+
+            Point diff = new Point();
+
+            if (bCopy)
+            {
+                diff = new Point(m_OldEndPoint.X - myScreen.Bounds.Left,
+                                 m_OldEndPoint.Y - myScreen.Bounds.Top);
+            }
+            else
+            {
+                if (m_TadContent != null)
+                {
+                    diff = new Point(m_TadContent.Location.X - myScreen.Bounds.Left,
+                                     m_TadContent.Location.Y - myScreen.Bounds.Top);
+                }
+            }
+
+            this.StorePositionToRegistry(this.m_dialogName, diff, myScreen);
+        }
+
+
+
+        private bool StorePositionToRegistry(string Name, Point pos, Screen deviceName)
+        {
+            bool output = false;
+
+            try
+            {
+                RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Tekla\CS_APP\" + Name);
+                key.SetValue(StringResources.Lookup(12832), pos.X);
+                key.SetValue(StringResources.Lookup(14148), pos.Y);
+                key.SetValue("DeviceName", deviceName.DeviceName);
+                output = true;
+            }
+            catch (Exception)
+            {
+                output = false;
+            }
+
+            return output;
+        }
+
+
+        /// <summary>
+        /// Load dialog last opend position in screens.
+        /// </summary>
+        /// <remarks>
+        ///     <para>Set last dialog postior in screen, supporting multiple screens</para>
+        ///     <para>If no last location is found dialog it set back to defalt for previous apps.</para>
+        /// </remarks>
+        private void LoadDialogPositionAndWindowState()
+        {
+            Screen[] screens = Screen.AllScreens;
+            if (screens.Length < 1)
+                return;
+
+            Rectangle rect = Screen.PrimaryScreen.WorkingArea;
+            int top = rect.Height;
+            rect = Screen.PrimaryScreen.WorkingArea;
+            int Width = rect.Width;
+            Screen screen = Screen.PrimaryScreen;
+
+            int heightDevide = 5;
+            int borders = 20; //Border pixel lenght. If dialog - location point is over positionale with it's border!
+            Point pLocation = new Point(Width / heightDevide, top / heightDevide);
+            Point pLocationPrev = new Point(Width / heightDevide, top / heightDevide);
+            string deviceName = string.Empty;
+
+            if (this.LoadPositionFromRegistry(this.m_dialogName, ref pLocation, ref deviceName))
+            {
+                bool bDeviceName = false;
+                foreach (Screen screen2 in screens)
+                {
+                    if (screen2.DeviceName.Equals(deviceName))
+                    {
+                        bDeviceName = true;
+                        rect = screen2.WorkingArea;
+                        top = rect.Height;
+                        rect = screen2.WorkingArea;
+                        Width = rect.Width;
+                        screen = screen2;
+                        pLocationPrev = pLocation;
+                    }
+
+                }
+
+                if (!bDeviceName)
+                    deviceName = screens[0].DeviceName;
+
+                //Check witdh
+                if (pLocationPrev.X > Width - borders)
+                {
+                    if (m_TadContent != null)
+                        pLocationPrev.X = Width - (m_TadContent.Width);
+                }
+                else if (pLocationPrev.X < 0 - borders)
+                {
+                    pLocationPrev.X = 0;
+                }
+
+
+                //Check heights
+                if (pLocationPrev.Y > top - borders)
+                {
+                    if (m_TadContent != null)
+                        pLocationPrev.Y = top - m_TadContent.Height;
+                }
+                else if (pLocationPrev.Y < 0 - borders)
+                {
+                    pLocationPrev.Y = 0;
+                }
+
+            }//if load from registry success
+
+
+            pLocationPrev.X += screen.WorkingArea.Left;
+            pLocationPrev.Y += screen.WorkingArea.Top;
+
+
+            if (m_TadContent != null)//Saftey
+                m_TadContent.Location = pLocationPrev;
+        }//end LoadDialogPositionAndWindowState
+
+
+        private void SetFormFixedSize()
+        {
+            Form form = m_TadContent;
+            if (form != null)
+            {
+                m_TadContent.MinimumSize = m_TadContent.Size;
+                m_TadContent.MaximumSize = m_TadContent.Size;
+            }
+        }
+    }
+}
