@@ -1090,16 +1090,16 @@ class RoofPlateModel
         }
         if (this.UsesSlopeAngles)
         {
-            AngleEdge11 = 100 * Math.Tan(AngleEdge11);
-            AngleEdge12 = 100 * Math.Tan(AngleEdge12);
-            AngleEdge13 = 100 * Math.Tan(AngleEdge13);
-            AngleEdge14 = 100 * Math.Tan(AngleEdge14);
-            AngleEdge21 = 100 * Math.Tan(AngleEdge21);
-            AngleEdge22 = 100 * Math.Tan(AngleEdge22);
-            AngleEdge23 = 100 * Math.Tan(AngleEdge23);
-            AngleEdge24 = 100 * Math.Tan(AngleEdge24);
-            AngleEdge12Ap = 100 * Math.Tan(AngleEdge12Ap);
-            AngleEdge14Ap = 100 * Math.Tan(AngleEdge14Ap);
+            AngleEdge11 = Math.Atan(AngleEdge11 / 100) * pelnovel.Constants.RAD_TO_DEG;
+            AngleEdge12 = Math.Atan(AngleEdge12 / 100) * pelnovel.Constants.RAD_TO_DEG;
+            AngleEdge13 = Math.Atan(AngleEdge13 / 100) * pelnovel.Constants.RAD_TO_DEG;
+            AngleEdge14 = Math.Atan(AngleEdge14 / 100) * pelnovel.Constants.RAD_TO_DEG;
+            AngleEdge21 = Math.Atan(AngleEdge21 / 100) * pelnovel.Constants.RAD_TO_DEG;
+            AngleEdge22 = Math.Atan(AngleEdge22 / 100) * pelnovel.Constants.RAD_TO_DEG;
+            AngleEdge23 = Math.Atan(AngleEdge23 / 100) * pelnovel.Constants.RAD_TO_DEG;
+            AngleEdge24 = Math.Atan(AngleEdge24 / 100) * pelnovel.Constants.RAD_TO_DEG;
+            AngleEdge12Ap = Math.Atan(AngleEdge12Ap / 100) * pelnovel.Constants.RAD_TO_DEG;
+            AngleEdge14Ap = Math.Atan(AngleEdge14Ap / 100) * pelnovel.Constants.RAD_TO_DEG;
         }
         if (plugin.IsDefaultValue(HangOverType))
         {

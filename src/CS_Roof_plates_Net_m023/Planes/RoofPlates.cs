@@ -30,7 +30,7 @@ class PlateBuilder
         Model model1 = roofPlatesParams.Model;
         double[] offsets = new double[] { roofPlatesParams.OffsetE1, roofPlatesParams.OffsetE2, roofPlatesParams.OffsetE3, roofPlatesParams.OffsetE4 };
         PolygonHelpers.ApplyOffsets(roofPoints, model1, offsets);
-        if (roofPlatesParams.ApexMode == RoofPlateModel.ApexMode2.Levels)
+        if (roofPlatesParams.ApexMode == RoofPlateModel.ApexMode2.ApexFixed)
         {
             if (roofPlatesParams.AboveDistIsRelative && Compare.NE(roofPlatesParams.AboveDistance, 0.0))
             {
@@ -40,7 +40,7 @@ class PlateBuilder
                 }
             }
         }
-        else if (roofPlatesParams.ApexMode == RoofPlateModel.ApexMode2.Apex && roofPlatesParams.AboveDistApIsRelative && Compare.NE(roofPlatesParams.AboveDistanceAp, 0.0))
+        else if (roofPlatesParams.ApexMode == RoofPlateModel.ApexMode2.ApexFree && roofPlatesParams.AboveDistApIsRelative && Compare.NE(roofPlatesParams.AboveDistanceAp, 0.0))
         {
             foreach (Point point in roofPlatesParams.Points)
             {
@@ -72,7 +72,7 @@ class PlateBuilder
         }
 
         # endregion
-        if (roofPlatesParams.ApexMode == RoofPlateModel.ApexMode2.Levels)
+        if (roofPlatesParams.ApexMode == RoofPlateModel.ApexMode2.ApexFixed)
         {
             CreatePlatesWithoutApex(edges, upperEdges);
         }
@@ -499,15 +499,15 @@ class PlateBuilder
         plane.Begin(new Point(edge.StartPoint), Geo.GetVectorLineSegment(edge.EndPoint, edge.StartPoint), Geo.GetVectorLineSegment(edge.StartPoint, edge.TopStartPoint));
         edge.Plate = null;
         RoofPlateModel.CreateMode2 mode = roofPlatesParams.CreateMode;
-        if (mode != RoofPlateModel.CreateMode2.ControlLines && mode != RoofPlateModel.CreateMode2.Preview)
+        if (mode != RoofPlateModel.CreateMode2.CreateMultiple && mode != RoofPlateModel.CreateMode2.CreateNone)
         {
             InsertPlate(edge, plane);
         }
-        if (mode != RoofPlateModel.CreateMode2.Plates && mode != RoofPlateModel.CreateMode2.Preview)
+        if (mode != RoofPlateModel.CreateMode2.CreateSingle && mode != RoofPlateModel.CreateMode2.CreateNone)
         {
             InsertControlLines(edge.Outline);
         }
-        if (mode != RoofPlateModel.CreateMode2.Plates && mode != RoofPlateModel.CreateMode2.ControlLines)
+        if (mode != RoofPlateModel.CreateMode2.CreateSingle && mode != RoofPlateModel.CreateMode2.CreateMultiple)
         {
             DrawOutline(edge.Outline);
         }
@@ -569,11 +569,11 @@ class PlateBuilder
                 cutPlane.Insert();
                 if (orderedPoints.Count == 2)
                 {
-                    edge.CutPlanes.Add(new PlateEdge.CutPlaneInfo(cutPlane, PlateEdge.CutPlaneInfo.CutSide.Lower, lower.IsSplit, edge.PlatePoints[edge.PlatePoints.Count - 1], edge.PlatePoints[0]));
+                    edge.CutPlanes.Add(new PlateEdge.CutPlaneInfo(cutPlane, PlateEdge.CutPlaneInfo.CutSide.Bottom, lower.IsSplit, edge.PlatePoints[edge.PlatePoints.Count - 1], edge.PlatePoints[0]));
                 }
                 else
                 {
-                    edge.CutPlanes.Add(new PlateEdge.CutPlaneInfo(cutPlane, PlateEdge.CutPlaneInfo.CutSide.Lower, lower.IsSplit, orderedPlatePoints[next], orderedPlatePoints[index]));
+                    edge.CutPlanes.Add(new PlateEdge.CutPlaneInfo(cutPlane, PlateEdge.CutPlaneInfo.CutSide.Bottom, lower.IsSplit, orderedPlatePoints[next], orderedPlatePoints[index]));
                 }
                 plane.End();
                 plane.End();
@@ -846,7 +846,7 @@ class PlateBuilder
         {
             Compare.Swap(ref index1, ref index2);
         }
-        edge.CutPlanes.Add(new PlateEdge.CutPlaneInfo(cutPlane, PlateEdge.CutPlaneInfo.CutSide.Upper, edge.NextEdge.IsSplit, edge.PlatePoints[index1], edge.PlatePoints[index2]));
+        edge.CutPlanes.Add(new PlateEdge.CutPlaneInfo(cutPlane, PlateEdge.CutPlaneInfo.CutSide.Top, edge.NextEdge.IsSplit, edge.PlatePoints[index1], edge.PlatePoints[index2]));
         plane.End();
         plane.End();
     }
@@ -910,7 +910,7 @@ class PlateBuilder
         {
             Compare.Swap(ref index1, ref index2);
         }
-        edge.CutPlanes.Add(new PlateEdge.CutPlaneInfo(cutPlane, PlateEdge.CutPlaneInfo.CutSide.Opposite, opposite.IsSplit, edge.PlatePoints[index1], edge.PlatePoints[index2]));
+        edge.CutPlanes.Add(new PlateEdge.CutPlaneInfo(cutPlane, PlateEdge.CutPlaneInfo.CutSide.TopEnding, opposite.IsSplit, edge.PlatePoints[index1], edge.PlatePoints[index2]));
     }
     private PlateEdge CreateUpperEdge(PlateEdge edge, double angle, double height)
     {
@@ -1002,7 +1002,7 @@ class PlateBuilder
     {
         foreach (PlateEdge.CutPlaneInfo cut in cuts)
         {
-            if (cut.Side == PlateEdge.CutPlaneInfo.CutSide.Start || cut.Side == PlateEdge.CutPlaneInfo.CutSide.End || cut.Side == PlateEdge.CutPlaneInfo.CutSide.Opposite)
+            if (cut.Side == PlateEdge.CutPlaneInfo.CutSide.Start || cut.Side == PlateEdge.CutPlaneInfo.CutSide.End || cut.Side == PlateEdge.CutPlaneInfo.CutSide.TopEnding)
             {
                 if (!keepOnlyOriginal)
                 {
