@@ -37,6 +37,8 @@ namespace JalbeRex
             }
             // Hip lines turn towards the rising side of the work plane
             model.Origin = new Point(0, 0, 1);
+            // Edges are numbered 1 to 4 (A to D) in each run
+            PlateEdge.InstanceCount = 1;
             return new PlateBuilder(model).Build();
         }
     }

@@ -20,18 +20,18 @@ namespace pelnovel
 
         public static Vector GetVectorLineSegment(Point a, Point b)
         {
-            return new Vector(b.X - a.X, b.Y - a.Y, b.Z - a.Z);
+            return new Vector(a - b);
         }
 
         public static Vector GetVectorLineSegment(LineSegment segment)
         {
-            return GetVectorLineSegment(segment.Point1, segment.Point2);
+            return new Vector(segment.Point2 - segment.Point1);
         }
 
         /// <summary>angle in radians at point a between the directions to b and to c</summary>
         public static double GetAngle3D(Point a, Point b, Point c)
         {
-            Vector u = GetVectorLineSegment(a, b), v = GetVectorLineSegment(a, c);
+            Vector u = new Vector(b - a), v = new Vector(c - a);
             double crossX = u.Y * v.Z - u.Z * v.Y, crossY = u.Z * v.X - u.X * v.Z, crossZ = u.X * v.Y - u.Y * v.X;
             return Math.Atan2(Math.Sqrt(crossX * crossX + crossY * crossY + crossZ * crossZ), u.X * v.X + u.Y * v.Y + u.Z * v.Z);
         }
@@ -39,7 +39,7 @@ namespace pelnovel
         /// <summary>foot of the point on the segment's line; limitToSegment keeps it between the segment's ends</summary>
         public static Point GetClosestPointBetweenPointAndLineSegment3D(Point point, Point start, Point end, bool limitToSegment)
         {
-            Vector direction = GetVectorLineSegment(start, end);
+            Vector direction = new Vector(end - start);
             double t = ((point.X - start.X) * direction.X + (point.Y - start.Y) * direction.Y + (point.Z - start.Z) * direction.Z) / (direction.X * direction.X + direction.Y * direction.Y + direction.Z * direction.Z);
             if (limitToSegment)
             {
@@ -113,12 +113,12 @@ namespace pelnovel
         /// <summary>system at the first point, X to the second point, Y in the polygon's plane towards the first point off that line</summary>
         public static CoordinateSystem GetCoordinateSystemFromPolygon(List<Point> points)
         {
-            Vector axisX = GetVectorLineSegment(points[0], points[1]);
+            Vector axisX = new Vector(points[1] - points[0]);
             Vector axisY = new Vector(-axisX.Y, axisX.X, 0.0);
             double xx = axisX.X * axisX.X + axisX.Y * axisX.Y + axisX.Z * axisX.Z;
             foreach (Point point in points.Skip(2))
             {
-                Vector toPoint = GetVectorLineSegment(points[0], point);
+                Vector toPoint = new Vector(point - points[0]);
                 double t = (toPoint.X * axisX.X + toPoint.Y * axisX.Y + toPoint.Z * axisX.Z) / xx;
                 Vector across = new Vector(toPoint.X - axisX.X * t, toPoint.Y - axisX.Y * t, toPoint.Z - axisX.Z * t);
                 if (Compare.NZ(GetDistanceBeetveenTwoPoints3D(new Point(), across)))

@@ -15,7 +15,7 @@ namespace pelnovel
         public static void IntersectLineToLineSegment3D(Line line, LineSegment segment, ref List<Point> points)
         {
             points = new List<Point>();
-            Point crossing = Crossing(line.Origin, line.Direction, false, segment.Point1, Geo.GetVectorLineSegment(segment));
+            Point crossing = Crossing(line.Origin, line.Direction, false, segment.Point1, new Vector(segment.Point2 - segment.Point1));
             if (crossing != null)
             {
                 points.Add(crossing);
@@ -30,7 +30,7 @@ namespace pelnovel
         public static bool IntersectLineSegmentToLineSegment3D(Point start1, Point end1, Point start2, Point end2, ref List<Point> points)
         {
             points = new List<Point>();
-            Point crossing = Crossing(start1, Geo.GetVectorLineSegment(start1, end1), true, start2, Geo.GetVectorLineSegment(start2, end2));
+            Point crossing = Crossing(start1, new Vector(end1 - start1), true, start2, new Vector(end2 - start2));
             if (crossing != null)
             {
                 points.Add(crossing);

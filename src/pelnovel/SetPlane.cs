@@ -57,9 +57,9 @@ namespace pelnovel
             TransformationPlane current = handler.GetCurrentTransformationPlane();
             Matrix toGlobal = current.TransformationMatrixToGlobal;
             Point origin = toGlobal.Transform(system.Origin);
-            Point pointX = toGlobal.Transform(new Point(system.Origin.X + system.AxisX.X, system.Origin.Y + system.AxisX.Y, system.Origin.Z + system.AxisX.Z));
-            Point pointY = toGlobal.Transform(new Point(system.Origin.X + system.AxisY.X, system.Origin.Y + system.AxisY.Y, system.Origin.Z + system.AxisY.Z));
-            TransformationPlane next = new TransformationPlane(new CoordinateSystem(origin, Geo.GetVectorLineSegment(origin, pointX), Geo.GetVectorLineSegment(origin, pointY)));
+            Point pointX = toGlobal.Transform(system.Origin + system.AxisX);
+            Point pointY = toGlobal.Transform(system.Origin + system.AxisY);
+            TransformationPlane next = new TransformationPlane(new CoordinateSystem(origin, new Vector(pointX - origin), new Vector(pointY - origin)));
             previousPlanes.Push(current);
             handler.SetCurrentTransformationPlane(next);
             Move(toGlobal, next.TransformationMatrixToLocal);
