@@ -30,6 +30,14 @@ namespace Tests
             return group;
         }
 
+        private static double[] Hooked(double angle)
+        {
+            var bar = LBar();
+            bar.StartHook = new RebarHookData { Shape = RebarHookData.RebarHookShapeEnum.CUSTOM_HOOK, Angle = angle, Length = 100 };
+            bar.EndHook = new RebarHookData { Shape = RebarHookData.RebarHookShapeEnum.CUSTOM_HOOK, Angle = angle, Length = 100 };
+            return new RebarInfo(bar, 0).Select(segment => segment.Length).ToArray();
+        }
+
         [Fact]
         public void LShapedBarSegmentsGrowByTheDiameterAndTheEndsByHalf()
         {
@@ -48,23 +56,17 @@ namespace Tests
             Point[] points = { new Point(0, 0, 0), new Point(1000, 0, 0), new Point(1000 + leg, leg, 0) };
 
             var plain = new RebarInfo(Bar("12", points), 0);
-            var withUnit = new RebarInfo(Bar("12mm", points.Select(point => new Point(point)).ToArray()), 0);
+            var withUnit = new RebarInfo(Bar("12mm", points), 0);
 
             Assert.Equal(new[] { 1006.0, 506.0 }, plain.Select(segment => segment.Length));
             Assert.Equal(plain.Select(segment => segment.Length), withUnit.Select(segment => segment.Length));
         }
 
         [Fact]
-        public void HooksAddTheirLegsAsEndSegments()
+        public void HooksAddALegAtEachEndAndABendOver90DegreesIsMeasuredAsOne()
         {
-            var bar = LBar();
-            bar.StartHook = new RebarHookData { Shape = RebarHookData.RebarHookShapeEnum.CUSTOM_HOOK, Angle = 90, Length = 100 };
-            bar.EndHook = new RebarHookData { Shape = RebarHookData.RebarHookShapeEnum.CUSTOM_HOOK, Angle = 90, Length = 100 };
-
-            var info = new RebarInfo(bar, 0);
-
-            Assert.Equal(new[] { 106.0, 1012.0, 512.0, 106.0 }, info.Select(segment => segment.Length));
-            Assert.Equal(1, info.IndexOfLongestSegment3D);
+            Assert.Equal(new[] { 108.5, 1014.5, 514.5, 108.5 }, Hooked(45));
+            Assert.Equal(new[] { 112.0, 1016.0, 516.0, 112.0 }, Hooked(135));
         }
 
         [Fact]

@@ -18,6 +18,7 @@ namespace pelnovel
             return GetVectorLength2D(b.X - a.X, b.Y - a.Y);
         }
 
+        /// <summary>a - b: the sense the roof's joint cuts (upper, lower, opposite) turn their planes in</summary>
         public static Vector GetVectorLineSegment(Point a, Point b)
         {
             return new Vector(a - b);
@@ -171,7 +172,7 @@ namespace pelnovel
 
         public static double GetDistancePointFromLine(Point point, Line line)
         {
-            Point foot = GetClosestPointBetweenPointAndLineSegment3D(point, line.Origin, new Point(line.Origin.X + line.Direction.X, line.Origin.Y + line.Direction.Y, line.Origin.Z + line.Direction.Z), false);
+            Point foot = GetClosestPointBetweenPointAndLineSegment3D(point, line.Origin, line.Origin + line.Direction, false);
             return GetDistanceBeetveenTwoPoints3D(point, foot);
         }
     }

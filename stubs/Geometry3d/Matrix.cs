@@ -59,12 +59,13 @@ namespace Tekla.Structures.Geometry3d
             return matrix;
         }
 
-        /// <summary>Rotation by the angle (radians, right-handed) about the axis through the origin.</summary>
+        /// <summary>Turns the coordinate system by the angle (radians, right-handed) about the axis through the
+        /// origin: points it transforms turn by minus the angle, as RebarInfo's use of it expects.</summary>
         public static Matrix Rotate(double angle, Vector axis)
         {
             Vector u = axis.GetNormal();
             double cos = Math.Cos(angle);
-            double sin = Math.Sin(angle);
+            double sin = -Math.Sin(angle);
             Vector[] images =
             {
                 new Vector(1.0, 0.0, 0.0), new Vector(0.0, 1.0, 0.0), new Vector(0.0, 0.0, 1.0)

@@ -34,11 +34,6 @@ namespace Tekla.Structures.Geometry3d
         {
             return new Point(first.X - second.X, first.Y - second.Y, first.Z - second.Z);
         }
-
-        public override string ToString()
-        {
-            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:0.000}, {1:0.000}, {2:0.000})", X, Y, Z);
-        }
     }
 
     public class Vector : Point

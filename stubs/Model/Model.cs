@@ -13,16 +13,6 @@ namespace Tekla.Structures.Model
 
         internal static TransformationPlane CurrentPlane = new TransformationPlane();
 
-        public bool GetConnectionStatus()
-        {
-            return true;
-        }
-
-        public bool CommitChanges()
-        {
-            return true;
-        }
-
         public WorkPlaneHandler GetWorkPlaneHandler()
         {
             return new WorkPlaneHandler();
