@@ -8,24 +8,11 @@ namespace Tekla.Structures.Catalogs
         public string MaterialName { get; set; }
     }
 
-    public class MaterialItemEnumerator
+    public class MaterialItemEnumerator : ListEnumerator<MaterialItem>
     {
-        private readonly List<MaterialItem> items;
-        private int index = -1;
-
         internal MaterialItemEnumerator(List<MaterialItem> items)
+            : base(items)
         {
-            this.items = items;
-        }
-
-        public MaterialItem Current
-        {
-            get { return items[index]; }
-        }
-
-        public bool MoveNext()
-        {
-            return ++index < items.Count;
         }
     }
 }

@@ -26,24 +26,11 @@ namespace Tekla.Structures.Catalogs
         public string ProfilePrefix { get; set; }
     }
 
-    public class ProfileItemEnumerator
+    public class ProfileItemEnumerator : ListEnumerator<ProfileItem>
     {
-        private readonly List<ProfileItem> items;
-        private int index = -1;
-
         internal ProfileItemEnumerator(List<ProfileItem> items)
+            : base(items)
         {
-            this.items = items;
-        }
-
-        public ProfileItem Current
-        {
-            get { return items[index]; }
-        }
-
-        public bool MoveNext()
-        {
-            return ++index < items.Count;
         }
     }
 }

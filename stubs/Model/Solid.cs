@@ -59,66 +59,27 @@ namespace Tekla.Structures.Solid
         }
     }
 
-    public class FaceEnumerator
+    public class FaceEnumerator : ListEnumerator<Face>
     {
-        private readonly List<Face> items;
-        private int index = -1;
-
         internal FaceEnumerator(List<Face> items)
+            : base(items)
         {
-            this.items = items;
-        }
-
-        public Face Current
-        {
-            get { return items[index]; }
-        }
-
-        public bool MoveNext()
-        {
-            return ++index < items.Count;
         }
     }
 
-    public class LoopEnumerator
+    public class LoopEnumerator : ListEnumerator<Loop>
     {
-        private readonly List<Loop> items;
-        private int index = -1;
-
         internal LoopEnumerator(List<Loop> items)
+            : base(items)
         {
-            this.items = items;
-        }
-
-        public Loop Current
-        {
-            get { return items[index]; }
-        }
-
-        public bool MoveNext()
-        {
-            return ++index < items.Count;
         }
     }
 
-    public class VertexEnumerator
+    public class VertexEnumerator : ListEnumerator<Point>
     {
-        private readonly List<Point> items;
-        private int index = -1;
-
         internal VertexEnumerator(List<Point> items)
+            : base(items)
         {
-            this.items = items;
-        }
-
-        public Point Current
-        {
-            get { return items[index]; }
-        }
-
-        public bool MoveNext()
-        {
-            return ++index < items.Count;
         }
     }
 }
