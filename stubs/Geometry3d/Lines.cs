@@ -36,11 +36,6 @@ namespace Tekla.Structures.Geometry3d
             Point1 = point1;
             Point2 = point2;
         }
-
-        public double Length()
-        {
-            return Distance.PointToPoint(Point1, Point2);
-        }
     }
 
     public class PolyLine

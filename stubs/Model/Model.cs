@@ -109,11 +109,6 @@ namespace Tekla.Structures.Model
             TransformationMatrixToLocal = MatrixFactory.ToCoordinateSystem(system);
         }
 
-        public TransformationPlane(Point origin, Vector axisX, Vector axisY)
-            : this(new CoordinateSystem(origin, axisX, axisY))
-        {
-        }
-
         public Matrix TransformationMatrixToGlobal { get; private set; }
 
         public Matrix TransformationMatrixToLocal { get; private set; }

@@ -109,21 +109,6 @@ namespace Tekla.Structures.Model
             return SetProperty(name, value);
         }
 
-        public bool GetUserProperty(string name, ref string value)
-        {
-            return GetProperty(name, ref value);
-        }
-
-        public bool GetUserProperty(string name, ref int value)
-        {
-            return GetProperty(name, ref value);
-        }
-
-        public bool GetUserProperty(string name, ref double value)
-        {
-            return GetProperty(name, ref value);
-        }
-
         /// <summary>The stored object in the current work plane's coordinates; null when it is not in the model.</summary>
         internal ModelObject Local()
         {
@@ -146,17 +131,6 @@ namespace Tekla.Structures.Model
                 return false;
             }
             Model.UserProperties(this)[name] = value;
-            return true;
-        }
-
-        private bool GetProperty<T>(string name, ref T value)
-        {
-            object stored;
-            if (Model.Find(Identifier.ID) == null || !Model.UserProperties(this).TryGetValue(name, out stored) || !(stored is T))
-            {
-                return false;
-            }
-            value = (T)stored;
             return true;
         }
 
