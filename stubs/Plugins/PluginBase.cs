@@ -7,6 +7,10 @@ namespace Tekla.Structures.Plugins
 {
     public abstract class PluginBase
     {
+        /// <summary>What the host leaves in an unset int or double field.</summary>
+        internal const int DefaultInt = int.MinValue;
+        internal const double DefaultDouble = int.MinValue;
+
         public abstract List<InputDefinition> DefineInput();
 
         public abstract bool Run(List<InputDefinition> Input);
@@ -14,13 +18,13 @@ namespace Tekla.Structures.Plugins
         /// <summary>True for the value the host leaves in an unset int field.</summary>
         public bool IsDefaultValue(int value)
         {
-            return value == int.MinValue;
+            return value == DefaultInt;
         }
 
         /// <summary>True for the value the host leaves in an unset double field.</summary>
         public bool IsDefaultValue(double value)
         {
-            return value == -2147483648.0;
+            return value == DefaultDouble;
         }
 
         /// <summary>True for the value the host leaves in an unset string field.</summary>

@@ -53,12 +53,12 @@ namespace Tekla.Structures.Plugins
             if (type == typeof(int))
             {
                 int number;
-                return int.TryParse(text, NumberStyles.Integer, invariant, out number) ? number : int.MinValue;
+                return int.TryParse(text, NumberStyles.Integer, invariant, out number) ? number : PluginBase.DefaultInt;
             }
             if (type == typeof(double))
             {
                 double number;
-                return double.TryParse(text, NumberStyles.Float, invariant, out number) ? number : -2147483648.0;
+                return double.TryParse(text, NumberStyles.Float, invariant, out number) ? number : PluginBase.DefaultDouble;
             }
             return text ?? string.Empty;
         }
