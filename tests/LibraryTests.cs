@@ -50,13 +50,15 @@ namespace Tests
         public void DrawHelpersSendTheNumberedFilledPolygonAndItsPlaneToTheView()
         {
             bool filled = false;
+            CoordinateSystem plane = Geo.GetCoordinateSystemFromPolygon(Square);
             List<GraphicsDrawer.Drawing> drawn = Draw(() =>
             {
                 UI.DrawPolygon(Square, UI.blue, UI.DrawPolygonTextType.PointIndex);
                 filled = UI.DrawFilledPolygon(Square, UI.green);
-                UI.DrawPlane(Geo.GetCoordinateSystemFromPolygon(Square));
+                UI.DrawPlane(plane);
             });
             Assert.True(filled);
+            Assert.Equal(new[] { 1000.0, 1000.0 }, new[] { plane.AxisX.GetLength(), plane.AxisY.GetLength() });
             Assert.Equal(new[] { "(0,0,0) (1000,0,0)", "(1000,0,0) (1000,1000,0)", "(1000,1000,0) (0,1000,0)", "(0,1000,0) (0,0,0)" }, Seen(drawn, "LineSegment").Take(4));
             Assert.Equal(new[] { " 0(0,0,0)", " 1(1000,0,0)", " 2(1000,1000,0)", " 3(0,1000,0)" }, Seen(drawn, "Text").Take(4));
             Assert.Equal(2, drawn.Count(d => d.Kind == "Polygon" && d.Color == UI.green));

@@ -61,5 +61,16 @@ namespace Tests
             Assert.Equal(2, plates.Count(plate => plate.Contour.ContourPoints.Count == 5));
             Assert.All(plates, plate => Assert.True(WindingXY(plate) > 0));
         }
+
+        [Fact]
+        public void ConvexityHoldsInEitherWinding()
+        {
+            List<Point> notched = new List<Point>(Rectangle);
+            notched.Insert(3, new Point(5000, 3000, 0));
+            Assert.True(PolygonHelpers.IsConvex(Rectangle.ToList()));
+            Assert.True(PolygonHelpers.IsConvex(Rectangle.Reverse().ToList()));
+            Assert.False(PolygonHelpers.IsConvex(notched));
+            Assert.False(PolygonHelpers.IsConvex(Enumerable.Reverse(notched).ToList()));
+        }
     }
 }

@@ -143,6 +143,7 @@ internal static class PolygonHelpers
     public static bool IsConvex(List<Point> points)
     {
         bool convex = true;
+        bool counterClockwise = Compare.GT(CrossSumXY(new List<Point>(points) { new Point(points[0]) }), 0.0);
         List<LineSegment> segments = new List<LineSegment>();
 
         for (int i = 0; i < points.Count; i++)
@@ -157,6 +158,10 @@ internal static class PolygonHelpers
             Vector first = Geo.GetVectorLineSegment(segments[i]);
             Vector second = Geo.GetVectorLineSegment(segments[next]);
             double angle = GetSignedAngle(first, second);
+            if (counterClockwise)
+            {
+                angle = 2 * Math.PI - angle;
+            }
 
             if (Compare.GT(angle, Math.PI) && Compare.NE(angle, 0.0) && Compare.NE(angle, 2 * Math.PI))
             {

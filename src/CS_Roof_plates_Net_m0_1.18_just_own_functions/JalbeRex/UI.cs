@@ -76,13 +76,15 @@ namespace pelnovel
         public static void DrawPlane(CoordinateSystem planeCoord, Color lineColor, Color textColor, String comment)
         {
             Vector axisZ = planeCoord.AxisX.Cross(planeCoord.AxisY);
+            Vector axisX = new Vector(planeCoord.AxisX);
+            Vector axisY = new Vector(planeCoord.AxisY);
             axisZ.Normalize(1500); //default for all objects is set to 1500
-            planeCoord.AxisX.Normalize(1500);
-            planeCoord.AxisY.Normalize(1500);
+            axisX.Normalize(1500);
+            axisY.Normalize(1500);
 
             GraphicsDrawer drawer = new GraphicsDrawer();
-            Point xPoint = new Point(planeCoord.Origin + planeCoord.AxisX);
-            Point yPoint = new Point(planeCoord.Origin + planeCoord.AxisY);
+            Point xPoint = new Point(planeCoord.Origin + axisX);
+            Point yPoint = new Point(planeCoord.Origin + axisY);
             Point zPoint = new Point(planeCoord.Origin + axisZ);
 
             drawer.DrawLineSegment(planeCoord.Origin, xPoint, lineColor);
