@@ -143,7 +143,7 @@ internal static class PolygonHelpers
     public static bool IsConvex(List<Point> points)
     {
         bool convex = true;
-        bool counterClockwise = Compare.GT(CrossSumXY(new List<Point>(points) { new Point(points[0]) }), 0.0);
+        bool counterClockwise = IsCounterClockwise(points);
         List<LineSegment> segments = new List<LineSegment>();
 
         for (int i = 0; i < points.Count; i++)
