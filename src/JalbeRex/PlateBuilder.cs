@@ -18,8 +18,7 @@ class PlateBuilder
     public bool Build()
     {
         # region Check points
-        bool kostil_planar = CheckPlanar(roofPlatesParams.Points);
-        if (kostil_planar) return false;
+        if (CheckPlanar(roofPlatesParams.Points)) return false;
         # endregion
         # region Creation points
         List<PlateEdge> edges = new List<PlateEdge>();
@@ -27,9 +26,8 @@ class PlateBuilder
 
         # region Moving control points
         List<Point> roofPoints = roofPlatesParams.Points;
-        Model model1 = roofPlatesParams.Model;
         double[] offsets = new double[] { roofPlatesParams.OffsetE1, roofPlatesParams.OffsetE2, roofPlatesParams.OffsetE3, roofPlatesParams.OffsetE4 };
-        PolygonHelpers.ApplyOffsets(roofPoints, model1, offsets);
+        PolygonHelpers.ApplyOffsets(roofPoints, roofPlatesParams.Model, offsets);
         if (roofPlatesParams.ApexMode == RoofPlateModel.ApexMode2.ApexFixed)
         {
             if (roofPlatesParams.AboveDistIsRelative && Compare.NE(roofPlatesParams.AboveDistance, 0.0))
@@ -166,13 +164,13 @@ class PlateBuilder
         plane.Begin(edge.Plate.GetCoordinateSystem());
         edge.Plate.Select();
         List<List<Point>> partFacesPoints = Intersect.GetPartFacesPoints(edge.Plate, Solid.SolidCreationTypeEnum.FITTED);
-        int index1 = -1;
-        int index2 = -1;
-        edge.FindFlatContourLists(partFacesPoints, ref index1, ref index2);
-        if (index1 != -1 && index2 != -1)
+        int topIndex = -1;
+        int bottomIndex = -1;
+        edge.FindFlatContourLists(partFacesPoints, ref topIndex, ref bottomIndex);
+        if (topIndex != -1 && bottomIndex != -1)
         {
-            edge.SplitPoints = partFacesPoints[index1];
-            edge.Intersections = partFacesPoints[index2];
+            edge.SplitPoints = partFacesPoints[topIndex];
+            edge.Intersections = partFacesPoints[bottomIndex];
             for (int index3 = 0; index3 < edge.Plate.Contour.ContourPoints.Count; ++index3)
             {
                 Point point1 = edge.Plate.Contour.ContourPoints[index3] as Point;
@@ -748,7 +746,7 @@ class PlateBuilder
             {
                 beforeDigits = false;
                 width *= 10.0;
-                width += (int)Char.GetNumericValue(profile[index]);
+                width += Char.GetNumericValue(profile[index]);
             }
             else if (!beforeDigits)
             {
@@ -1065,14 +1063,14 @@ class PlateBuilder
             {
                 plane.AddPoints(new Point[] { point });
             }
-            for (int index1 = 0; index1 < union[0].contourPolygon.Points.Count; ++index1)
+            for (int current = 0; current < union[0].contourPolygon.Points.Count; ++current)
             {
-                int index2 = (index1 + 1) % union[0].contourPolygon.Points.Count;
-                int index3 = (index1 + 2) % union[0].contourPolygon.Points.Count;
-                if (Geo.IsPointInLineSegment2D(union[0].contourPolygon.Points[index1] as Point, union[0].contourPolygon.Points[index3] as Point, union[0].contourPolygon.Points[index2] as Point))
+                int next = (current + 1) % union[0].contourPolygon.Points.Count;
+                int afterNext = (current + 2) % union[0].contourPolygon.Points.Count;
+                if (Geo.IsPointInLineSegment2D(union[0].contourPolygon.Points[current] as Point, union[0].contourPolygon.Points[afterNext] as Point, union[0].contourPolygon.Points[next] as Point))
                 {
-                    union[0].contourPolygon.Points.RemoveAt(index2);
-                    index1--;
+                    union[0].contourPolygon.Points.RemoveAt(next);
+                    current--;
                 }
             }
             plane.End();

@@ -293,10 +293,10 @@ internal class PlateEdge
         }
         for (int i = 0; i < list.Count; i++)
         {
-            int pointsi = list[i].Count;//corner points from one object in for loop
-            int pointseplate = plate.Contour.ContourPoints.Count;//plate contour points count
+            int listCount = list[i].Count;//corner points from one object in for loop
+            int plateCount = plate.Contour.ContourPoints.Count;//plate contour points count
 
-            if (pointsi == pointseplate)
+            if (listCount == plateCount)
             {
                 bool areEqualZ = true;
                 double z = list[i][0].Z;//first z 
@@ -403,9 +403,9 @@ internal class PlateEdge
     }
     public Vector GetBendAxis(PlateEdge other)
     {
-        Vector vecnormal1 = GetEdgeNormal(false), vrctornormal2 = other.GetEdgeNormal(true);
+        Vector endNormal = GetEdgeNormal(false), otherStartNormal = other.GetEdgeNormal(true);
         //cross product of the two side normals
-        return new Vector(vecnormal1.Y * vrctornormal2.Z - vecnormal1.Z * vrctornormal2.Y, vecnormal1.Z * vrctornormal2.X - vecnormal1.X * vrctornormal2.Z, vecnormal1.X * vrctornormal2.Y - vecnormal1.Y * vrctornormal2.X);
+        return new Vector(endNormal.Y * otherStartNormal.Z - endNormal.Z * otherStartNormal.Y, endNormal.Z * otherStartNormal.X - endNormal.X * otherStartNormal.Z, endNormal.X * otherStartNormal.Y - endNormal.Y * otherStartNormal.X);
     }
     /// <summary>
     /// Method for finding points that lay on the intersection line of both planes and updating the outlines
@@ -470,19 +470,19 @@ internal class PlateEdge
         Line L = new Line(outline[0], outline[1]);//line of the start side
         double distanceBeginLine = Geo.GetDistancePointFromLine(leftIntersect1, L);
         double distanceEndLine = Geo.GetDistancePointFromLine(leftIntersect2, L);
-        bool points = new bool();
+        bool firstIsNearer;
         outline.RemoveAt(2);//remove the two top points
         outline.RemoveAt(1);
         if (Compare.LT(distanceBeginLine, distanceEndLine))
         {
-            points = true;
+            firstIsNearer = true;
         }
         else
         {
-            points = false;
+            firstIsNearer = false;
         }
 
-        switch (points)
+        switch (firstIsNearer)
         {
             case true:
                 outline.Insert(1, leftIntersect2);
