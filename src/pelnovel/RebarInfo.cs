@@ -57,8 +57,8 @@ namespace pelnovel
                 e.ToString();
                 try
                 {
-                    string dCES = Regex.Replace(NominalDiameter, StringResources.Lookup(15054) + System.Globalization.CultureInfo.InvariantCulture.NumberFormat.NumberDecimalSeparator + StringResources.Lookup(15051), "");
-                    realDiameter = double.Parse(dCES, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture);
+                    string diameterNumber = Regex.Replace(NominalDiameter, StringResources.Lookup(15054) + System.Globalization.CultureInfo.InvariantCulture.NumberFormat.NumberDecimalSeparator + StringResources.Lookup(15051), "");
+                    realDiameter = double.Parse(diameterNumber, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 catch (Exception e1)
                 {
@@ -188,10 +188,10 @@ namespace pelnovel
         {
             Point smallestXRealPoint = new Point(double.MaxValue, double.MaxValue, double.MaxValue);
             Point biggestXRealPoint = new Point(double.MinValue, double.MinValue, double.MinValue);
-            Point cTClosestDPointToX = new Point(double.MaxValue, double.MaxValue, double.MaxValue);
-            Point cTClosestSPointToX = new Point(double.MinValue, double.MinValue, double.MinValue);
-            Point cTClosestDPointToX2 = new Point(double.MaxValue, double.MaxValue, double.MaxValue);
-            Point cTClosestSPointToX2 = new Point(double.MinValue, double.MinValue, double.MinValue);
+            Point normalsMin = new Point(double.MaxValue, double.MaxValue, double.MaxValue);
+            Point normalsMax = new Point(double.MinValue, double.MinValue, double.MinValue);
+            Point oppositeNormalsMin = new Point(double.MaxValue, double.MaxValue, double.MaxValue);
+            Point oppositeNormalsMax = new Point(double.MinValue, double.MinValue, double.MinValue);
             for (var i = 0; i < polygon.Count - 2; i++)
             {
                 smallestXRealPoint = Geo.GetSmallest(polygon[i], smallestXRealPoint);
@@ -208,13 +208,13 @@ namespace pelnovel
                 Vector vectorC = vectorA.Cross(vectorB);
                 vectorC.Normalize();
 
-                cTClosestDPointToX = Geo.GetSmallest(vectorC * 100, cTClosestDPointToX);
-                cTClosestSPointToX = Geo.GetBiggest(vectorC * 100, cTClosestSPointToX);
-                cTClosestDPointToX2 = Geo.GetSmallest(vectorC * -100, cTClosestDPointToX2);
-                cTClosestSPointToX2 = Geo.GetBiggest(vectorC * -100, cTClosestSPointToX2);
+                normalsMin = Geo.GetSmallest(vectorC * 100, normalsMin);
+                normalsMax = Geo.GetBiggest(vectorC * 100, normalsMax);
+                oppositeNormalsMin = Geo.GetSmallest(vectorC * -100, oppositeNormalsMin);
+                oppositeNormalsMax = Geo.GetBiggest(vectorC * -100, oppositeNormalsMax);
             }
-            Point centerPoint = Geo.GetCenterPoint3D(cTClosestDPointToX, cTClosestSPointToX);
-            Vector normalVector = new Vector(Geo.GetCenterPoint3D(cTClosestDPointToX2, cTClosestSPointToX2) - centerPoint);
+            Point centerPoint = Geo.GetCenterPoint3D(normalsMin, normalsMax);
+            Vector normalVector = new Vector(Geo.GetCenterPoint3D(oppositeNormalsMin, oppositeNormalsMax) - centerPoint);
             normalVector.Normalize();
 
             var distance = Geo.GetDistanceBeetveenTwoPoints3D(smallestXRealPoint, biggestXRealPoint);
@@ -358,11 +358,11 @@ namespace pelnovel
 
             var barRadius = (double)rebarGeometry.BendingRadiuses[i];
             var diameter = rebarGeometry.Diameter;
-            var tempVar = new List<Point>();
-            tempVar.Add(point1);
-            tempVar.Add(point2);
-            tempVar.Add(point3);
-            var angle90ClockWise = (PolygonOperation.GetPolygonOrientation(tempVar) ? -1 : 1) * Math.PI / 2;
+            var trianglePoints = new List<Point>();
+            trianglePoints.Add(point1);
+            trianglePoints.Add(point2);
+            trianglePoints.Add(point3);
+            var angle90ClockWise = (PolygonOperation.GetPolygonOrientation(trianglePoints) ? -1 : 1) * Math.PI / 2;
             var distanceLeft = barRadius + (diameter / 2);
 
             var dPointNP12 = Geo.GetPointByAngleDistance2D(point1, point2, angle90ClockWise, distanceLeft);
@@ -372,25 +372,25 @@ namespace pelnovel
 
             var closestCenterLPoint = Intersection.LineToLine(new Line(dPointNP12, dPointA2P1), new Line(dPointNP23, dPointA2P2));
 
-            var tempVar2 = new List<Point>();
-            Intersect.IntersectLineToCircle2D(point1, point2, closestCenterLPoint.Point1, distanceLeft, ref tempVar2);
+            var circlePoints = new List<Point>();
+            Intersect.IntersectLineToCircle2D(point1, point2, closestCenterLPoint.Point1, distanceLeft, ref circlePoints);
             Point distanceResult = null;
-            if (tempVar2.Count > 0)
+            if (circlePoints.Count > 0)
             {
-                var pointFI = tempVar2[0];
+                var pointFI = circlePoints[0];
                 var pointSE = point2;
                 while (distanceResult == null && Compare.NZ(Geo.GetDistanceBeetveenTwoPoints3D(pointFI, pointSE)))
                 {
                     var possibleBarPoint = Geo.MovePointOnLine(pointFI, pointSE, Geo.GetDistanceBeetveenTwoPoints3D(pointFI, pointSE) / 2);
                     var dPointPlate = Geo.GetPointByAngleDistance2D(possibleBarPoint, pointSE, angle90ClockWise, 1000);
-                    Intersect.IntersectLineToCircle2D(possibleBarPoint, dPointPlate, closestCenterLPoint.Point1, barRadius + diameter, ref tempVar2);
-                    if (tempVar2.Count == 1)
+                    Intersect.IntersectLineToCircle2D(possibleBarPoint, dPointPlate, closestCenterLPoint.Point1, barRadius + diameter, ref circlePoints);
+                    if (circlePoints.Count == 1)
                         distanceResult = pointFI;
-                    else if (tempVar2.Count > 0)
+                    else if (circlePoints.Count > 0)
                     {
                         pointFI = possibleBarPoint;
 
-                        if (Compare.LE(Geo.GetDistanceBeetveenTwoPoints3D(tempVar2[0], tempVar2[tempVar2.Count - 1]), 5))
+                        if (Compare.LE(Geo.GetDistanceBeetveenTwoPoints3D(circlePoints[0], circlePoints[circlePoints.Count - 1]), 5))
                             distanceResult = pointFI;
                     }
                     else
@@ -447,7 +447,7 @@ namespace pelnovel
                     if (Geo.CompareTwoPoints3D(point2, center))
                         startAngle = 90;
                     else
-                        startAngle = Geo.GetAngle3D(center, point1, point2) * (180 / Math.PI);
+                        startAngle = Geo.GetAngle3D(center, point1, point2) * Constants.RAD_TO_DEG;
 
                     if (Compare.LT(point2.Z, point1.Z))
                         startAngle *= -1;
@@ -870,7 +870,7 @@ namespace pelnovel
                 if (Compare.GE(bendingAngle, 360))
                 {
                     Point diameterPoint = new Point(radius, tRebarGeometry.Diameter, 0);
-                    rotationAngle = Geo.GetAngle3D(center, radiusPoint, diameterPoint) * (180 / Math.PI);
+                    rotationAngle = Geo.GetAngle3D(center, radiusPoint, diameterPoint) * Constants.RAD_TO_DEG;
                 }
             }
             else
@@ -879,7 +879,7 @@ namespace pelnovel
                 double turns = Geo.GetDistanceBeetveenTwoPoints3D(newLineSegment.Point1, newLineSegment.Point2) / spacing;
                 length = circumference * turns;
                 double ratio = spacing / radius;
-                rotationAngle = Math.Asin(ratio) * (180 / Math.PI);
+                rotationAngle = Math.Asin(ratio) * Constants.RAD_TO_DEG;
                 if (double.IsNaN(rotationAngle))
                 {
                     rotationAngle = 90;
@@ -1143,18 +1143,18 @@ namespace pelnovel
                     return null;
                 else
                 {
-                    int gMCHRSIdx = 0;
-                    var gMCHRSLng = 0.0;
+                    int longestIndex = 0;
+                    var longestLength = 0.0;
                     for (var i = 0; i < Count - 1; i++)
                     {
-                        var gMCHRSCurrentLng = Geo.GetDistanceBeetveenTwoPoints3D(base[i], base[i + 1]);
-                        if (Compare.GT(gMCHRSCurrentLng, gMCHRSLng))
+                        var currentLength = Geo.GetDistanceBeetveenTwoPoints3D(base[i], base[i + 1]);
+                        if (Compare.GT(currentLength, longestLength))
                         {
-                            gMCHRSIdx = i;
-                            gMCHRSLng = gMCHRSCurrentLng;
+                            longestIndex = i;
+                            longestLength = currentLength;
                         }
                     }
-                    return start ? base[gMCHRSIdx] : base[gMCHRSIdx + 1];
+                    return start ? base[longestIndex] : base[longestIndex + 1];
                 }
             }
             #endregion Methods
