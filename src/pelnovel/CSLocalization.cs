@@ -23,7 +23,7 @@ namespace pelnovel
 		private const string LOCALIZATION_ROOT = "DotAppsStrings";
 
 		private readonly Dictionary<Type, ControlVisitor> LocalizationActionLookup;
-		private string InstallationPath;
+		private string FirmPath;
 		private TranslationTable LocalizationDictionary_Commons;
 		private TranslationTable LocalizationDictionary_Dialog;
 		private FileInfo LocalizationFile_Commons;
@@ -161,14 +161,14 @@ namespace pelnovel
 			}
 			if (control.ContextMenu != null)
 			{
-				this.ContextMenuLocalize(control.ContextMenu);
+				this.LocalizeObject(control.ContextMenu);
 			}
 			if (control.ContextMenuStrip != null)
 			{
-				this.ContextMenuLocalize(control.ContextMenuStrip);
+				this.LocalizeObject(control.ContextMenuStrip);
 			}
 
-			this.ContextMenuLocalize(control); //Localize control
+			this.LocalizeObject(control); //Localize control
 
 		}//END Localize()
 
@@ -180,7 +180,7 @@ namespace pelnovel
 			{
 				Localize(subMenuItem);
 			}
-			this.ContextMenuLocalize(menuItem);
+			this.LocalizeObject(menuItem);
 		}
 
 		//check if localization has to be skipped for the target. assume Localize by default.
@@ -269,7 +269,7 @@ namespace pelnovel
 				var environmentIniPath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "environment.ini");
 				string[] lines = File.ReadAllLines(environmentIniPath);
 				XSInstallationDir = this.TranslateMacro("XS_INSTALLATION_DIR_DIRECTORY", lines);
-				InstallationPath = this.TranslateMacro("XS_FIRM", lines);
+				FirmPath = this.TranslateMacro("XS_FIRM", lines);
 			}
 			catch
 			{
@@ -279,24 +279,24 @@ namespace pelnovel
 		/// <summary>
 		/// Localizes the supplied object with the action registered for its type.
 		/// </summary>
-		/// <param name="contextMenu">Object to be localized</param>
-		private void ContextMenuLocalize(object contextMenu)
+		/// <param name="target">Object to be localized</param>
+		private void LocalizeObject(object target)
 		{
-			var o = contextMenu.GetType();
+			var type = target.GetType();
 
-			while (o.BaseType != null)
+			while (type.BaseType != null)
 			{
 				ControlVisitor subRoutine;
-				if (LocalizationActionLookup.TryGetValue(o, out subRoutine))
+				if (LocalizationActionLookup.TryGetValue(type, out subRoutine))
 				{
 					if (subRoutine != null)
 					{
-						subRoutine(this, contextMenu);
+						subRoutine(this, target);
 					}
 					break;
 				}
 
-				o = o.BaseType;
+				type = type.BaseType;
 			}
 		}
 
@@ -306,7 +306,7 @@ namespace pelnovel
 		private void InitializeLocalizationLookup()
 		{
 			// Delegate Identifiers
-			Type[] type_collection__Default =
+			Type[] defaultTypes =
 				{
 					typeof(Button),
 					typeof(CheckBox),
@@ -320,10 +320,10 @@ namespace pelnovel
 					typeof(TabPage)
 				};
 
-			ControlVisitor delegate__Default = new ControlVisitor(new ControlLocalizers.PropertyLocalizer("Text").LocalizeProperty);
+			ControlVisitor defaultLocalizer = new ControlVisitor(new ControlLocalizers.PropertyLocalizer("Text").LocalizeProperty);
 			Type[] types;
 
-			RegisterCSLocalizationDelegate(delegate__Default, type_collection__Default);
+			RegisterCSLocalizationDelegate(defaultLocalizer, defaultTypes);
 			types = new[]
 				{
 					typeof(ToolStrip),
@@ -369,15 +369,15 @@ namespace pelnovel
 			string languageDirectory = @"lang/";
 
 			Misc.GetTeklaAdvancedOption("XS_INSTALLATION_DIR_DIRECTORY", ref XSInstallationDir);
-			Misc.GetTeklaAdvancedOption("XS_FIRM", ref InstallationPath);
+			Misc.GetTeklaAdvancedOption("XS_FIRM", ref FirmPath);
 
 			//Advanced options are missing, read the paths from environment.ini
-			if (string.IsNullOrWhiteSpace(InstallationPath) || string.IsNullOrWhiteSpace(XSInstallationDir))
+			if (string.IsNullOrWhiteSpace(FirmPath) || string.IsNullOrWhiteSpace(XSInstallationDir))
 			{
 				DetectPaths();
 			}
 
-			InstallationPath = Path.Combine(InstallationPath, "lang", Path.GetFileNameWithoutExtension(fileName));
+			FirmPath = Path.Combine(FirmPath, "lang", Path.GetFileNameWithoutExtension(fileName));
 			var localizationPath = Path.GetDirectoryName(new StackTrace().GetFrame(1).GetMethod().DeclaringType.Assembly.Location);
 
 			//Files next to the calling assembly take precedence
@@ -416,23 +416,23 @@ namespace pelnovel
 				}
 			}
 			//check firm language directory
-			else if (Directory.Exists(InstallationPath))
+			else if (Directory.Exists(FirmPath))
 			{
-				UdaLocalizationFile = new FileInfo(Path.Combine(InstallationPath, fileName));
+				UdaLocalizationFile = new FileInfo(Path.Combine(FirmPath, fileName));
 
 				if (!UdaLocalizationFile.Exists)
 				{
 					UdaLocalizationFile = new FileInfo(Path.Combine(XSInstallationDir, languageDirectory, fileName));
 				}
 
-				LocalizationFile_Commons = new FileInfo(Path.Combine(InstallationPath, LOCALIZATION_FILENAME_COMMON));
+				LocalizationFile_Commons = new FileInfo(Path.Combine(FirmPath, LOCALIZATION_FILENAME_COMMON));
 
 				if (!LocalizationFile_Commons.Exists)
 				{
 					LocalizationFile_Commons = new FileInfo(Path.Combine(XSInstallationDir, languageDirectory, LOCALIZATION_FILENAME_COMMON));
 				}
 
-				LocalizationFile_Dialog = new FileInfo(Path.Combine(InstallationPath, LOCALIZATION_FILENAME_DIALOG));
+				LocalizationFile_Dialog = new FileInfo(Path.Combine(FirmPath, LOCALIZATION_FILENAME_DIALOG));
 
 				if (!LocalizationFile_Dialog.Exists)
 				{

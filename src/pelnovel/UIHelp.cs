@@ -17,7 +17,7 @@ namespace pelnovel
         public UIHelp(Form form, HelpProvider helpProvider, SaveLoad saveLoad, string number)
         {
             this.form = form;
-            if (this.form as PluginFormBase != null)
+            if (this.form is PluginFormBase)
             {
                 this.helpFile = @"Modified_Templates_help.chm";
             }
@@ -45,7 +45,7 @@ namespace pelnovel
             this.form.Load += new EventHandler(this.Form_Load_for_online_help);
         }
 
-        public UIHelp(Form form, HelpProvider helpProvider, string number) : this(form, helpProvider, (SaveLoad)null, number)
+        public UIHelp(Form form, HelpProvider helpProvider, string number) : this(form, helpProvider, null, number)
         {
 
         }
@@ -69,7 +69,7 @@ namespace pelnovel
         private void Form_Load_for_online_help(object sender, EventArgs e)
         {
 
-            this.form.HelpRequested += new HelpEventHandler(this.Form_HelpRequessted);
+            this.form.HelpRequested += new HelpEventHandler(this.Form_HelpRequested);
             if (this.saveLoad != null)
             {
                 this.saveLoad.HelpOpenClicked += new EventHandler(this.SaveLoad_HelpOpenClicked);
@@ -81,7 +81,7 @@ namespace pelnovel
             HelpViewer.DisplayHelpTopic(this.helpKeyword);
         }
 
-        private void Form_HelpRequessted(object sender, HelpEventArgs hlpevent)
+        private void Form_HelpRequested(object sender, HelpEventArgs hlpevent)
         {
             HelpViewer.DisplayHelpTopic(this.helpKeyword);
         }

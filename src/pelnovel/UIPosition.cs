@@ -14,7 +14,7 @@ namespace pelnovel
         private const string m_KeyName = @"SOFTWARE\Tekla\CS_APP";
 
         Enum m_OldStartupWindowState;
-        Form m_TadContent;
+        Form m_Dialog;
         Point m_OldStartupPoint;
         string m_dialogName;
 
@@ -22,17 +22,17 @@ namespace pelnovel
         Enum m_EndupWindowState;
 
 
-        public UIPosition(Form dialog, bool enambleFixedSize = true)
+        public UIPosition(Form dialog, bool enableFixedSize = true)
             : this()
         {
-            m_TadContent = dialog;
+            m_Dialog = dialog;
             this.GetOnlyOriginalDialogName();
 
-            this.m_TadContent.FormClosed += new FormClosedEventHandler(m_TadContent_FormClosed);
-            this.m_TadContent.Load += new EventHandler(this.m_TadContent_Load);
-            this.m_TadContent.Deactivate += new EventHandler(this.m_TadContent_Deactivate);
-            this.m_TadContent.LocationChanged += new EventHandler(this.m_TadContent_LocationChanged);
-            if (enambleFixedSize)
+            this.m_Dialog.FormClosed += new FormClosedEventHandler(m_Dialog_FormClosed);
+            this.m_Dialog.Load += new EventHandler(this.m_Dialog_Load);
+            this.m_Dialog.Deactivate += new EventHandler(this.m_Dialog_Deactivate);
+            this.m_Dialog.LocationChanged += new EventHandler(this.m_Dialog_LocationChanged);
+            if (enableFixedSize)
             {
                 // Dialog can not be resized.
                 this.SetFormFixedSize();
@@ -42,49 +42,49 @@ namespace pelnovel
         private UIPosition()
         {
             m_dialogName = string.Empty;
-            m_TadContent = null;
+            m_Dialog = null;
             m_OldStartupPoint = new Point();
             m_OldEndPoint = new Point();
         }
 
-        private void m_TadContent_Deactivate(Object sender, EventArgs e)
+        private void m_Dialog_Deactivate(Object sender, EventArgs e)
         {
             this.StoreDialogPositionAndWindowState();
         }
 
-        private void m_TadContent_FormClosed(Object sender, FormClosedEventArgs e)
+        private void m_Dialog_FormClosed(Object sender, FormClosedEventArgs e)
         {
             this.StoreDialogPositionAndWindowState();
         }
 
         private void GetOnlyOriginalDialogName()
         {
-            if (m_TadContent != null)
+            if (m_Dialog != null)
             {
-                string originalDialogLongName = m_TadContent.TopLevelControl.ToString();
+                string originalDialogLongName = m_Dialog.TopLevelControl.ToString();
                 this.m_dialogName = originalDialogLongName.Split(',')[0]; //Find original dialog name (left from ',')
             }
         }//GetOnlyOriginalDialogName
 
 
-        private void m_TadContent_LocationChanged(Object sender, EventArgs e)
+        private void m_Dialog_LocationChanged(Object sender, EventArgs e)
         {
             m_OldEndPoint = m_OldStartupPoint;
             m_EndupWindowState = m_OldStartupWindowState;
-            if (m_TadContent != null)
+            if (m_Dialog != null)
             {
-                m_OldStartupPoint = m_TadContent.Location;
-                m_OldStartupWindowState = (Enum)m_TadContent.FindForm().WindowState;
+                m_OldStartupPoint = m_Dialog.Location;
+                m_OldStartupWindowState = (Enum)m_Dialog.FindForm().WindowState;
             }
         }
 
-        private void m_TadContent_Load(Object sender, EventArgs e)
+        private void m_Dialog_Load(Object sender, EventArgs e)
         {
             this.LoadDialogPositionAndWindowState();
-            if (m_TadContent != null)
+            if (m_Dialog != null)
             {
-                m_EndupWindowState = (Enum)m_TadContent.FindForm().WindowState;
-                m_OldStartupWindowState = (Enum)m_TadContent.FindForm().WindowState;
+                m_EndupWindowState = (Enum)m_Dialog.FindForm().WindowState;
+                m_OldStartupWindowState = (Enum)m_Dialog.FindForm().WindowState;
             }
         }
 
@@ -94,7 +94,7 @@ namespace pelnovel
 
             try
             {
-                RegistryKey key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Tekla\CS_APP\" + Name);
+                RegistryKey key = Registry.CurrentUser.OpenSubKey(m_KeyName + @"\" + Name);
                 if (key == null)
                     return false;
 
@@ -117,7 +117,7 @@ namespace pelnovel
         private void StoreDialogPositionAndWindowState()
         {
             bool bCopy = false;
-            if (m_TadContent != null && m_TadContent.WindowState == FormWindowState.Minimized)
+            if (m_Dialog != null && m_Dialog.WindowState == FormWindowState.Minimized)
             {
                 if (m_OldEndPoint.IsEmpty || Equals(m_EndupWindowState, FormWindowState.Minimized)) return;
 
@@ -126,11 +126,9 @@ namespace pelnovel
 
             Screen myScreen = Screen.PrimaryScreen;
 
-            if (m_TadContent != null)
+            if (m_Dialog != null)
             {
-                Rectangle rect = Screen.GetWorkingArea(m_TadContent);
-
-                myScreen = Screen.FromControl(m_TadContent);
+                myScreen = Screen.FromControl(m_Dialog);
             }
 
             Point diff = new Point();
@@ -142,10 +140,10 @@ namespace pelnovel
             }
             else
             {
-                if (m_TadContent != null)
+                if (m_Dialog != null)
                 {
-                    diff = new Point(m_TadContent.Location.X - myScreen.Bounds.Left,
-                                     m_TadContent.Location.Y - myScreen.Bounds.Top);
+                    diff = new Point(m_Dialog.Location.X - myScreen.Bounds.Left,
+                                     m_Dialog.Location.Y - myScreen.Bounds.Top);
                 }
             }
 
@@ -160,7 +158,7 @@ namespace pelnovel
 
             try
             {
-                RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Tekla\CS_APP\" + Name);
+                RegistryKey key = Registry.CurrentUser.CreateSubKey(m_KeyName + @"\" + Name);
                 key.SetValue(StringResources.Lookup(12832), pos.X);
                 key.SetValue(StringResources.Lookup(14148), pos.Y);
                 key.SetValue("DeviceName", deviceName.DeviceName);
@@ -224,8 +222,8 @@ namespace pelnovel
                 //Check witdh
                 if (pLocationPrev.X > Width - borders)
                 {
-                    if (m_TadContent != null)
-                        pLocationPrev.X = Width - (m_TadContent.Width);
+                    if (m_Dialog != null)
+                        pLocationPrev.X = Width - (m_Dialog.Width);
                 }
                 else if (pLocationPrev.X < 0 - borders)
                 {
@@ -236,8 +234,8 @@ namespace pelnovel
                 //Check heights
                 if (pLocationPrev.Y > top - borders)
                 {
-                    if (m_TadContent != null)
-                        pLocationPrev.Y = top - m_TadContent.Height;
+                    if (m_Dialog != null)
+                        pLocationPrev.Y = top - m_Dialog.Height;
                 }
                 else if (pLocationPrev.Y < 0 - borders)
                 {
@@ -251,18 +249,18 @@ namespace pelnovel
             pLocationPrev.Y += screen.WorkingArea.Top;
 
 
-            if (m_TadContent != null)//Saftey
-                m_TadContent.Location = pLocationPrev;
+            if (m_Dialog != null)//Saftey
+                m_Dialog.Location = pLocationPrev;
         }//end LoadDialogPositionAndWindowState
 
 
         private void SetFormFixedSize()
         {
-            Form form = m_TadContent;
+            Form form = m_Dialog;
             if (form != null)
             {
-                m_TadContent.MinimumSize = m_TadContent.Size;
-                m_TadContent.MaximumSize = m_TadContent.Size;
+                m_Dialog.MinimumSize = m_Dialog.Size;
+                m_Dialog.MaximumSize = m_Dialog.Size;
             }
         }
     }

@@ -13,7 +13,7 @@ namespace JalbeRex.Properties
         }
 
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager StringResources
+        internal static global::System.Resources.ResourceManager ResourceManager
         {
             get
             {
