@@ -170,24 +170,24 @@ namespace JalbeRex
 
 		private void frontunique_Change(object sender, EventArgs e)
 		{
-			bool CheckedUnchecked = cb_frontunique.SelectedIndex != 1;
+			bool createsPlates = cb_frontunique.SelectedIndex != 1;
 
-			ck_frontextra.Enabled = CheckedUnchecked && cb_frontplate.SelectedIndex != 1;
+			ck_frontextra.Enabled = createsPlates && cb_frontplate.SelectedIndex != 1;
 
-			txt_frontextra.Enabled = CheckedUnchecked && cb_frontplate.SelectedIndex != 1;
+			txt_frontextra.Enabled = createsPlates && cb_frontplate.SelectedIndex != 1;
 
-			ck_frontplate.Enabled = CheckedUnchecked;
+			ck_frontplate.Enabled = createsPlates;
 
-			cb_frontplate.Enabled = CheckedUnchecked;
+			cb_frontplate.Enabled = createsPlates;
 		}
 
 		private void frontplate_Change(object sender, EventArgs e)
 		{
-			bool CheckedUnchecked = cb_frontplate.SelectedIndex != 1 && cb_frontunique.SelectedIndex != 1;
+			bool areaEnabled = cb_frontplate.SelectedIndex != 1 && cb_frontunique.SelectedIndex != 1;
 
-			ck_frontextra.Enabled = CheckedUnchecked;
+			ck_frontextra.Enabled = areaEnabled;
 
-			txt_frontextra.Enabled = CheckedUnchecked;
+			txt_frontextra.Enabled = areaEnabled;
 		}
 
 		#endregion
