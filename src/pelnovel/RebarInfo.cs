@@ -335,8 +335,8 @@ namespace pelnovel
             {
                 var pointX = newA.X + Math.Cos((factor * Math.PI / 180) - (Math.PI / 2)) * radius;
                 var pointY = newA.Y + Math.Sin((factor * Math.PI / 180) - (Math.PI / 2)) * radius;
-                var pointSth = new Point(pointX, pointY);
-                result.Add(pointSth);
+                var arcPoint = new Point(pointX, pointY);
+                result.Add(arcPoint);
             }
             if (Compare.LT(Geo.GetDistanceBeetveenTwoPoints2D(result[4], A), Geo.GetDistanceBeetveenTwoPoints2D(result[1], A)))
             {
