@@ -3,7 +3,7 @@ using System;
 namespace Example
 {
     /// <summary>
-    /// The start: does the host's part for the plug-in and the pelnovel library jobs.
+    /// Runs the plug-in and the pelnovel helpers in the host's place: one command each.
     /// </summary>
     internal static class Program
     {
