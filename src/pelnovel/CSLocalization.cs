@@ -186,7 +186,7 @@ namespace pelnovel
 		//check if localization has to be skipped for the target. assume Localize by default.
 		private bool AllowStringLocalization(Control control)
 		{
-			var prop = typeof(Tekla.Structures.Model.Component).GetProperty("AllowStringLocalization", BindingFlags.Instance | BindingFlags.NonPublic);
+			var prop = typeof(System.ComponentModel.Component).GetProperty("AllowStringLocalization", BindingFlags.Instance | BindingFlags.NonPublic);
 			if (prop != null)
 			{
 				if (control != null)

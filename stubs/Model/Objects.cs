@@ -1,4 +1,4 @@
-// Stand-in for the Tekla Structures API: Tekla.Structures.Model cut planes, control lines, polygons and components.
+// Stand-in for the Tekla Structures API: Tekla.Structures.Model cut planes, control lines and polygons.
 using System.Collections;
 using Tekla.Structures.Geometry3d;
 
@@ -56,9 +56,5 @@ namespace Tekla.Structures.Model
         }
 
         public ArrayList Points { get; set; }
-    }
-
-    public class Component : ModelObject
-    {
     }
 }
