@@ -269,7 +269,7 @@ namespace pelnovel
             var pointR = Geo.GetPointByAngleDistance2D(point1, point2, Math.PI / 2);
             var deltaX = pointR.X - point1.X;
             var deltaY = pointR.Y - point1.Y;
-            double angleInDegrees = Math.Atan(deltaY / deltaX) / Math.PI * 180;
+            double angleInDegrees = Math.Atan(deltaY / deltaX) * Constants.RAD_TO_DEG;
             if (deltaX < 0 || deltaY < 0)
                 angleInDegrees += 180;
             if (deltaX > 0 && deltaY < 0)
@@ -333,8 +333,8 @@ namespace pelnovel
             factors.Add(angle2 - 90);
             foreach (double factor in factors)
             {
-                var pointX = newA.X + Math.Cos((factor * Math.PI / 180) - (Math.PI / 2)) * radius;
-                var pointY = newA.Y + Math.Sin((factor * Math.PI / 180) - (Math.PI / 2)) * radius;
+                var pointX = newA.X + Math.Cos((factor * Constants.DEG_TO_RAD) - (Math.PI / 2)) * radius;
+                var pointY = newA.Y + Math.Sin((factor * Constants.DEG_TO_RAD) - (Math.PI / 2)) * radius;
                 var arcPoint = new Point(pointX, pointY);
                 result.Add(arcPoint);
             }
