@@ -87,8 +87,7 @@ namespace pelnovel
         }
         private void SetHelpFileAndSaveLoader()
         {
-            String defaultDir = string.Empty;
-            String path = defaultDir;
+            String path = string.Empty;
             Misc.GetTeklaAdvancedOption("XS_BASE_DIRECTORY", ref path);
             String helpPath = System.IO.Path.Combine(path, this.helpFile);
             if (!File.Exists(helpPath))

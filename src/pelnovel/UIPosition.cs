@@ -256,8 +256,7 @@ namespace pelnovel
 
         private void SetFormFixedSize()
         {
-            Form form = m_Dialog;
-            if (form != null)
+            if (m_Dialog != null)
             {
                 m_Dialog.MinimumSize = m_Dialog.Size;
                 m_Dialog.MaximumSize = m_Dialog.Size;
