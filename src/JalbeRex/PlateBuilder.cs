@@ -18,7 +18,7 @@ class PlateBuilder
     public bool Build()
     {
         # region Check points
-        if (CheckPlanar(roofPlatesParams.Points)) return false;
+        if (IsDegenerate(roofPlatesParams.Points)) return false;
         # endregion
         # region Creation points
         List<PlateEdge> edges = new List<PlateEdge>();
@@ -45,8 +45,8 @@ class PlateBuilder
                 point.Z += roofPlatesParams.AboveDistanceAp;
             }
         }
-        roofPlatesParams.UseCustomPoints = PolygonHelpers.IsCounterClockwise(roofPlatesParams.Points);
-        if (roofPlatesParams.UseCustomPoints)
+        roofPlatesParams.PointsReversed = PolygonHelpers.IsCounterClockwise(roofPlatesParams.Points);
+        if (roofPlatesParams.PointsReversed)
         {
             Point point1 = new Point(roofPlatesParams.Points[0]);
             Point point2 = new Point(roofPlatesParams.Points[1]);
@@ -110,7 +110,7 @@ class PlateBuilder
                 plane.AddPoints(new Point[] { point });
             }
             plane.Begin(edge.Center, edge.Direction, edge.GetPlane().Normal);
-            edge.Offset = PolygonHelpers.GetAreaXZ(edge.Outline);
+            edge.Area = PolygonHelpers.GetAreaXZ(edge.Outline);
             plane.End();
             CreatePlate(edge);
         }
@@ -153,9 +153,9 @@ class PlateBuilder
         assembly.Name = roofPlatesParams.AssemblyName;
         assembly.Modify();
         edge.Plate.SetUserProperty(StringResources.Lookup(14651), roofPlatesParams.PlateComment);
-        if (roofPlatesParams.SkipAreaWrite)
+        if (roofPlatesParams.WriteArea)
         {
-            edge.Plate.SetUserProperty(roofPlatesParams.UdaArea, edge.Offset / 1000000.0);
+            edge.Plate.SetUserProperty(roofPlatesParams.UdaArea, edge.Area / 1000000.0);
         }
         foreach (RoofPlateModel.UserAttribute attribute in roofPlatesParams.UserDefinedAttributes)
         {
@@ -237,21 +237,21 @@ class PlateBuilder
         double hangOver = 0.0;
         int lastSideType = 0;
         int firstSideType = 0;
-        bool useCustomPoints = roofPlatesParams.UseCustomPoints;
+        bool pointsReversed = roofPlatesParams.PointsReversed;
         if (edge.Index == 1)
         {
             hangOver = roofPlatesParams.HangOverA;
             lastSideType = roofPlatesParams.HangOverType1a;
             firstSideType = roofPlatesParams.HangOverType2b;
-            if (!useCustomPoints)
+            if (!pointsReversed)
                 Compare.Swap(ref lastSideType, ref firstSideType);
         }
-        else if (edge.Index == 4 && useCustomPoints || edge.Index == 2 && !useCustomPoints)
+        else if (edge.Index == 4 && pointsReversed || edge.Index == 2 && !pointsReversed)
         {
             hangOver = roofPlatesParams.HangOverB;
             lastSideType = roofPlatesParams.HangOverType2b;
             firstSideType = roofPlatesParams.HangOverType3c;
-            if (!useCustomPoints)
+            if (!pointsReversed)
                 Compare.Swap(ref lastSideType, ref firstSideType);
         }
         else if (edge.Index == 3)
@@ -259,15 +259,15 @@ class PlateBuilder
             hangOver = roofPlatesParams.HangOverC;
             lastSideType = roofPlatesParams.HangOverType3c;
             firstSideType = roofPlatesParams.HangOverType4d;
-            if (!useCustomPoints)
+            if (!pointsReversed)
                 Compare.Swap(ref lastSideType, ref firstSideType);
         }
-        else if (edge.Index == 2 && useCustomPoints || edge.Index == 4 && !useCustomPoints)
+        else if (edge.Index == 2 && pointsReversed || edge.Index == 4 && !pointsReversed)
         {
             hangOver = roofPlatesParams.HangOverD;
             lastSideType = roofPlatesParams.HangOverType4d;
             firstSideType = roofPlatesParams.HangOverType1a;
-            if (!useCustomPoints)
+            if (!pointsReversed)
                 Compare.Swap(ref lastSideType, ref firstSideType);
         }
         int last = edge.Plate.Contour.ContourPoints.Count - 1;
@@ -356,15 +356,15 @@ class PlateBuilder
             return;
         double startHangOver = 0.0;
         double endHangOver = 0.0;
-        bool useCustomPoints = roofPlatesParams.UseCustomPoints;
+        bool pointsReversed = roofPlatesParams.PointsReversed;
         if (edge.Index == 1)
         {
             startHangOver = roofPlatesParams.HangOverD;
             endHangOver = roofPlatesParams.HangOverB;
-            if (useCustomPoints)
+            if (pointsReversed)
                 Compare.Swap(ref startHangOver, ref endHangOver);
         }
-        else if (edge.Index == 4 && useCustomPoints || edge.Index == 2 && !useCustomPoints)
+        else if (edge.Index == 4 && pointsReversed || edge.Index == 2 && !pointsReversed)
         {
             startHangOver = roofPlatesParams.HangOverB;
             endHangOver = roofPlatesParams.HangOverB;
@@ -373,10 +373,10 @@ class PlateBuilder
         {
             startHangOver = roofPlatesParams.HangOverB;
             endHangOver = roofPlatesParams.HangOverD;
-            if (useCustomPoints)
+            if (pointsReversed)
                 Compare.Swap(ref startHangOver, ref endHangOver);
         }
-        else if (edge.Index == 2 && useCustomPoints || edge.Index == 4 && !useCustomPoints)
+        else if (edge.Index == 2 && pointsReversed || edge.Index == 4 && !pointsReversed)
         {
             startHangOver = roofPlatesParams.HangOverD;
             endHangOver = roofPlatesParams.HangOverD;
@@ -425,7 +425,7 @@ class PlateBuilder
             }
             points.Reverse();
             edges[flatIndex].Outline = points;
-            edges[flatIndex].Offset = PolygonHelpers.GetAreaXY(edges[flatIndex].Outline);
+            edges[flatIndex].Area = PolygonHelpers.GetAreaXY(edges[flatIndex].Outline);
             CreatePlate(edges[flatIndex]);
             return;
         }
@@ -452,7 +452,7 @@ class PlateBuilder
                 plane.AddPoints(new Point[] { point });
             }
             plane.Begin(edge.Center, edge.Direction, edge.GetPlane().Normal);
-            edge.Offset = PolygonHelpers.GetAreaXZ(edge.Outline);
+            edge.Area = PolygonHelpers.GetAreaXZ(edge.Outline);
             plane.End();
             CreatePlate(edge);
         }
@@ -1078,7 +1078,7 @@ class PlateBuilder
             lower.Outline.Reverse();
             lower.Plate.Delete();
             upper.Plate.Delete();
-            lower.Offset += upper.Offset;
+            lower.Area += upper.Area;
             CreatePlate(lower);
             TransferCuts(lower.CutPlanes, lower, useExtraPoints);
             TransferCuts(upper.CutPlanes, lower, useExtraPoints);
@@ -1442,7 +1442,7 @@ class PlateBuilder
             }
         }
     }
-    private bool CheckPlanar(List<Point> points)
+    private bool IsDegenerate(List<Point> points)
     {
         bool invalid = points.Count != 4;
         if (!invalid)

@@ -11,7 +11,7 @@ internal class PlateEdge
     public static int InstanceCount = 0;
     private Tekla.Structures.Model.Model myModel;
     private double angle;
-    private double offset;
+    private double area;
 
     public double Angle
     {
@@ -19,10 +19,10 @@ internal class PlateEdge
         private set { angle = value; }
     }
 
-    public double Offset
+    public double Area
     {
-        get { return offset; }
-        set { offset = value; }
+        get { return area; }
+        set { area = value; }
     }
     private Vector direction;
 
@@ -198,7 +198,7 @@ internal class PlateEdge
     /// </summary>
     private void Initialize(Point start, Point end, double edgeAngle)
     {
-        Offset = 0;
+        Area = 0;
         IsProcessed = false;
         IsClosed = false;
         IsMarked = false;

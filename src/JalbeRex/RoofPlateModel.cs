@@ -15,7 +15,7 @@ class RoofPlateModel
     public StructuresData PluginData;
     private Point origin;
     private List<Point> points;
-    private bool useCustomPoints;
+    private bool pointsReversed;
     private bool isValid;
     private Model model;
     private double tolerance;
@@ -70,7 +70,7 @@ class RoofPlateModel
     private int plateStartNumber2;
     private RoofPlateModel.CreateMode2 createMode;
     private string udaArea;
-    private bool skipAreaWrite;
+    private bool writeArea;
     private List<RoofPlateModel.UserAttribute> userDefinedAttributes;
     
     #endregion
@@ -177,7 +177,7 @@ class RoofPlateModel
         {
             this.CreateMode = RoofPlateModel.CreateMode2.CreateAll;
         }
-        this.SkipAreaWrite = data.UDAAreaWrite != 1;
+        this.WriteArea = data.UDAAreaWrite != 1;
         this.UdaArea = data.UDAArea;
         this.JoinPlates = data.JoinPlates == 0;
         this.FitPlates = data.FitPlates == 0;
@@ -222,15 +222,15 @@ class RoofPlateModel
         }
     }
 
-    public bool UseCustomPoints
+    public bool PointsReversed
     {
         get
         {
-            return this.useCustomPoints;
+            return this.pointsReversed;
         } 
         set
         {
-            this.useCustomPoints = value;
+            this.pointsReversed = value;
         }
     }
 
@@ -898,15 +898,15 @@ class RoofPlateModel
         }
     }
 
-    public bool SkipAreaWrite
+    public bool WriteArea
     {
         get
         {
-            return this.skipAreaWrite;
+            return this.writeArea;
         }
         protected set
         {
-            this.skipAreaWrite = value;
+            this.writeArea = value;
         }
     }
 
