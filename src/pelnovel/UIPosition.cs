@@ -94,15 +94,17 @@ namespace pelnovel
 
             try
             {
-                RegistryKey key = Registry.CurrentUser.OpenSubKey(m_KeyName + @"\" + Name);
-                if (key == null)
-                    return false;
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(m_KeyName + @"\" + Name))
+                {
+                    if (key == null)
+                        return false;
 
-                pos.X = (int)key.GetValue(StringResources.Lookup(12832));
-                pos.Y = (int)key.GetValue(StringResources.Lookup(14148));
-                deviceName = (string)key.GetValue("DeviceName");
-                if (deviceName == null)
-                    return false;
+                    pos.X = (int)key.GetValue(StringResources.Lookup(12832));
+                    pos.Y = (int)key.GetValue(StringResources.Lookup(14148));
+                    deviceName = (string)key.GetValue("DeviceName");
+                    if (deviceName == null)
+                        return false;
+                }
 
                 output = true;
             }
@@ -135,15 +137,15 @@ namespace pelnovel
 
             if (bCopy)
             {
-                diff = new Point(m_OldEndPoint.X - myScreen.Bounds.Left,
-                                 m_OldEndPoint.Y - myScreen.Bounds.Top);
+                diff = new Point(m_OldEndPoint.X - myScreen.WorkingArea.Left,
+                                 m_OldEndPoint.Y - myScreen.WorkingArea.Top);
             }
             else
             {
                 if (m_Dialog != null)
                 {
-                    diff = new Point(m_Dialog.Location.X - myScreen.Bounds.Left,
-                                     m_Dialog.Location.Y - myScreen.Bounds.Top);
+                    diff = new Point(m_Dialog.Location.X - myScreen.WorkingArea.Left,
+                                     m_Dialog.Location.Y - myScreen.WorkingArea.Top);
                 }
             }
 
@@ -158,10 +160,12 @@ namespace pelnovel
 
             try
             {
-                RegistryKey key = Registry.CurrentUser.CreateSubKey(m_KeyName + @"\" + Name);
-                key.SetValue(StringResources.Lookup(12832), pos.X);
-                key.SetValue(StringResources.Lookup(14148), pos.Y);
-                key.SetValue("DeviceName", deviceName.DeviceName);
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(m_KeyName + @"\" + Name))
+                {
+                    key.SetValue(StringResources.Lookup(12832), pos.X);
+                    key.SetValue(StringResources.Lookup(14148), pos.Y);
+                    key.SetValue("DeviceName", deviceName.DeviceName);
+                }
                 output = true;
             }
             catch (Exception)
