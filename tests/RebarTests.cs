@@ -67,6 +67,13 @@ namespace Tests
         {
             Assert.Equal(new[] { 108.5, 1014.5, 514.5, 108.5 }, Hooked(45));
             Assert.Equal(new[] { 112.0, 1016.0, 516.0, 112.0 }, Hooked(135));
+            // a start hook over 90 degrees before an acute bend is measured as the same hook at the end
+            RebarHookData hook = new RebarHookData { Shape = RebarHookData.RebarHookShapeEnum.CUSTOM_HOOK, Angle = 135, Length = 100, Radius = 20 };
+            SingleRebar start = Bar("12", new Point(0, 0, 0), new Point(1000, 0, 0), new Point(500, 500, 0));
+            SingleRebar end = Bar("12", new Point(500, 500, 0), new Point(1000, 0, 0), new Point(0, 0, 0));
+            start.StartHook = hook;
+            end.EndHook = hook;
+            Assert.Equal(new RebarInfo(end, 0).Select(segment => segment.Length).Reverse(), new RebarInfo(start, 0).Select(segment => segment.Length));
         }
 
         [Fact]

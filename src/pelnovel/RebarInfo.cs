@@ -570,7 +570,7 @@ namespace pelnovel
                 if (shapePoints.Count > 4 && Compare.LT(Geo.GetAngle3D(pointF2, shapePoints[4], shapePoints[2]), Constants.PI / 2))
                 {
                     var pointLSeg = new LineSegment(shapePoints[2], pointF2);
-                    var radiusCenterL = (double)Geometry.BendingRadiuses[2];
+                    var radiusCenterL = (double)Geometry.BendingRadiuses[1];
                     var points12 = getDriventPoints(pointF2, shapePoints[2], shapePoints[4], radiusCenterL);
                     var points13 = Geo.GetClosestPointBetweenPointAndLineSegment3D(points12[1], pointLSeg, true);
                     var points14 = Geo.GetClosestPointBetweenPointAndLineSegment3D(points12[2], pointLSeg, true);
