@@ -51,5 +51,15 @@ namespace Tests
                 "string albl_Quote\n{\n    entry = (\"deu\", \"Zitat\");\n    entry = (\"enu\", \"Say \\\"hi\\\"\\tto C:\\\\roof\");\n};\n");
             Assert.Equal("Say \"hi\"\tto C:\\roof", new CSLocalization("Escapes.ail").GetText("albl_Quote"));
         }
+
+        [Fact]
+        public void ContextMenuItemsAreLocalized()
+        {
+            using (Control control = new Control { ContextMenu = new ContextMenu(new[] { new MenuItem("albl_Roof") }) })
+            {
+                new CSLocalization("JalbeRex.ail").Localize(control);
+                Assert.Equal("Roof", control.ContextMenu.MenuItems[0].Text);
+            }
+        }
     }
 }

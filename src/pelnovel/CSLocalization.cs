@@ -824,6 +824,13 @@ namespace pelnovel
 				ToolStrip toolStrip = target as ToolStrip;
 				if (toolStrip == null)
 				{
+					if (target is ContextMenu)
+					{
+						foreach (MenuItem item in ((ContextMenu)target).MenuItems)
+						{
+							localization.Localize(item);
+						}
+					}
 					return;
 				}
 
