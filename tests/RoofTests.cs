@@ -76,6 +76,9 @@ namespace Tests
             Assert.Equal(5, plates.Count);
             Assert.All(plates, plate => Assert.True(Contour(plate).Max(p => p.Z) <= 1000.001));
             Assert.All(Contour(plates[4]), p => Assert.Equal(1000, p.Z, 3));
+            // the first slope closes below the level: the flat top is still made, from the next slope
+            Assert.True(Run(new[] { new Point(10000, 6000, 0), new Point(9000, 6000, 0), new Point(0, 0, 0), new Point(10000, 0, 0) }, "Level1MaxH=800"));
+            Assert.Contains(Plates(), plate => Contour(plate).All(p => Math.Abs(p.Z - 800) < 0.001));
         }
 
         [Fact]

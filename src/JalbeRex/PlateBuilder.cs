@@ -402,10 +402,10 @@ class PlateBuilder
         int flatIndex = -1;
         foreach (PlateEdge edge in edges)
         {
+            flatIndex++;
             if (edge.IsInvalid)
                 continue;
             double angle = Math.Round(edge.Angle, 0);
-            flatIndex++;
             if (Compare.EQ(angle, 0.0) | Compare.EQ(angle, 180.0))
             {
                 isFlat = true;
@@ -695,8 +695,15 @@ class PlateBuilder
                 break;
         }
         neighborPlane.End();
-        double angle = Geo.GetAngle3D(corner, edge.SplitPoints[edgeIndex], neighbor.SplitPoints[neighborIndex]);
-        plane.End();
+        double angle;
+        try
+        {
+            angle = Geo.GetAngle3D(corner, edge.SplitPoints[edgeIndex], neighbor.SplitPoints[neighborIndex]);
+        }
+        finally
+        {
+            plane.End();
+        }
         SetPlane cutSystem = new SetPlane(roofPlatesParams.Model);
         cutSystem.Begin(corner, Geo.GetVectorLineSegment(corner, edge.SplitPoints[edgeIndex]), Geo.GetVectorLineSegment(corner, neighbor.SplitPoints[neighborIndex]));
         Point point2 = new Point(1000.0, 0.0, 0.0);
@@ -1189,9 +1196,9 @@ class PlateBuilder
                         plane.AddPoints(new Point[] { contourPoint });
                     }
                     edge.Plate.Modify();
+                    cut.DeleteCutPlane();
                 }
                 catch { }
-                cut.DeleteCutPlane();
             }
             plane.End();
         }
