@@ -72,5 +72,14 @@ namespace Tests
             Assert.False(PolygonHelpers.IsConvex(notched));
             Assert.False(PolygonHelpers.IsConvex(Enumerable.Reverse(notched).ToList()));
         }
+
+        [Fact]
+        public void ShiftingTheEdgesOfFewerThanThreePointsLeavesThem()
+        {
+            List<Point> line = new List<Point> { new Point(0, 0, 0), new Point(1000, 0, 0) };
+            PolygonHelpers.ShiftEdgePoints(line, new Model(), new List<double> { 100, 100 });
+            PolygonHelpers.ShiftEdgePoints(line.GetRange(0, 1), new Model(), new List<double> { 100 });
+            Assert.Equal(new[] { 0.0, 1000.0, 0.0, 0.0 }, new[] { line[0].X, line[1].X, line[0].Y, line[1].Y });
+        }
     }
 }

@@ -59,11 +59,11 @@ internal static class PolygonHelpers
             edgeOffsets.Add(0.0);
         }
 
-        bool counterClockwise = IsCounterClockwise(points);
-        if (points.Count <= 1)
+        if (points.Count < 3)
         {
             return;
         }
+        bool counterClockwise = IsCounterClockwise(points);
 
         for (int i = 0; i < points.Count; i++)
         {
