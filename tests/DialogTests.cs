@@ -79,10 +79,13 @@ namespace Tests
             Field<TextBox>("txt_text1").Text = "EAVE";
             Field<TextBox>("txt_text2").Text = "";
             Field<CheckBox>("ck_text2").Checked = false;
+            Field<TextBox>("txt_back1").Text = "2500";
+            Field<CheckBox>("ck_back1").Checked = false;
             Click("Modify");
             Dictionary<string, string> stored = AttributesFile.Read(typeof(JalbeRexForm).FullName);
             Assert.Equal("EAVE", stored["PlName"]);
             Assert.Equal("3", stored["PlClass"]);
+            Assert.False(stored.ContainsKey("ApexX"));
         }
 
         [Fact]
@@ -116,9 +119,11 @@ namespace Tests
         public void MaterialButtonFillsTheFieldFromTheCatalogAndCancelKeepsIt()
         {
             string[] offered = null;
+            Form shown = null;
             Field<TabControl>("tabControl").SelectedTab = Field<TabPage>("tabPagePlate");
             WhenShown<MaterialSelectionForm>(picker =>
             {
+                shown = picker;
                 offered = picker.list.Items.Cast<string>().ToArray();
                 picker.list.SelectedItem = "S355J2";
                 picker.ok.PerformClick();
@@ -126,6 +131,7 @@ namespace Tests
             Field<Button>("btn_material").PerformClick();
             Assert.Equal(new[] { "S235JR", "S275JR", "S355J2", "S355J2+N" }, offered);
             Assert.Equal("S355J2", Field<TextBox>("txt_material").Text);
+            Assert.True(shown.IsDisposed);
             WhenShown<MaterialSelectionForm>(picker =>
             {
                 picker.list.SelectedItem = "S235JR";
@@ -139,9 +145,11 @@ namespace Tests
         public void ProfileButtonOffersThePlateProfilesOfTheCatalog()
         {
             string[] offered = null;
+            Form shown = null;
             Field<TabControl>("tabControl").SelectedTab = Field<TabPage>("tabPagePlate");
             WhenShown<ProfileSelectionForm>(picker =>
             {
+                shown = picker;
                 offered = picker.list.Items.Cast<string>().ToArray();
                 picker.list.SelectedItem = "PL10";
                 picker.ok.PerformClick();
@@ -149,6 +157,7 @@ namespace Tests
             Field<Button>("btn_profile").PerformClick();
             Assert.Equal(new[] { "PL6", "PL8", "PL10", "PL12", "PL", "BL" }, offered);
             Assert.Equal("PL10", Field<TextBox>("txt_profile").Text);
+            Assert.True(shown.IsDisposed);
         }
 
         [Fact]

@@ -1096,9 +1096,11 @@ namespace JalbeRex
 			//
 			// ck_back1
 			//
+			this.structuresExtender.SetAttributeName(this.ck_back1, StringResources.Lookup(11195));
 			this.ck_back1.AutoSize = true;
 			this.ck_back1.Checked = true;
 			this.ck_back1.CheckState = CheckState.Checked;
+			this.structuresExtender.SetIsFilter(this.ck_back1, true);
 			this.ck_back1.Location = new Point(81, 31);
 			this.ck_back1.Name = StringResources.Lookup(11142);
 			this.ck_back1.Size = new Size(15, 14);
@@ -1117,9 +1119,11 @@ namespace JalbeRex
 			//
 			// ck_back2
 			//
+			this.structuresExtender.SetAttributeName(this.ck_back2, StringResources.Lookup(11156));
 			this.ck_back2.AutoSize = true;
 			this.ck_back2.Checked = true;
 			this.ck_back2.CheckState = CheckState.Checked;
+			this.structuresExtender.SetIsFilter(this.ck_back2, true);
 			this.ck_back2.Location = new Point(352, 90);
 			this.ck_back2.Name = StringResources.Lookup(11240);
 			this.ck_back2.Size = new Size(15, 14);
@@ -3045,6 +3049,7 @@ namespace JalbeRex
 				{
 					result = selectionForm.SelectedMaterial;
 				}
+				selectionForm.Dispose();
 
 				return result;
 			}
@@ -3094,6 +3099,7 @@ namespace JalbeRex
 				{
 					result = selectionForm.SelectedProfile;
 				}
+				selectionForm.Dispose();
 
 				return result;
 			}
